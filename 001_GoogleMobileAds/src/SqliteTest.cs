@@ -645,7 +645,7 @@ public class SqliteTest : MonoBehaviour
         CerrarDb();
         idUsuPass = string.Empty;
         idUltima = 0;
-
+        guardarOn = false;
     }
     public void UpdateNombre()
     {
@@ -728,7 +728,7 @@ public class SqliteTest : MonoBehaviour
     public void BorrarId(string id)
     {
         AbrirDb();
-        dbcmd = dbcon.CreateCommand();
+        dbcmd = conexion.CreateCommand();
         string q_createTable = "DELETE FROM DbJuego WHERE PlayerId = (@v0)";
         dbcmd.CommandText = q_createTable;
         AgregarValores(dbcmd, new object[] { id });
