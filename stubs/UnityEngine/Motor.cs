@@ -53,6 +53,13 @@ namespace UnityEngine
             return lista;
         }
 
+        internal static List<GameObject> Bajo(GameObject raiz)
+        {
+            var lista = new List<GameObject>();
+            Recorrer(raiz.transform, lista);
+            return lista;
+        }
+
         static void Recorrer(Transform t, List<GameObject> lista)
         {
             lista.Add(t.gameObject);
@@ -117,12 +124,15 @@ namespace UnityEngine
             return null;
         }
 
-        internal static MethodInfo Metodo(Type t, string nombre, int parametros)
+        static readonly Dictionary<(Type, string, int), MethodInfo> metodos = new Dictionary<(Type, string, int), MethodInfo>();
+
+        internal static MethodInfo Metodo(Type tipo, string nombre, int parametros)
         {
-            for (; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+            if (metodos.TryGetValue((tipo, nombre, parametros), out var hallado)) return hallado;
+            for (var t = tipo; t != null && t != typeof(MonoBehaviour) && hallado == null; t = t.BaseType)
                 foreach (var m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (m.Name == nombre && m.GetParameters().Length == parametros) return m;
-            return null;
+                    if (m.Name == nombre && m.GetParameters().Length == parametros) { hallado = m; break; }
+            return metodos[(tipo, nombre, parametros)] = hallado;
         }
 
         static void Registrar(Exception e)

@@ -82,9 +82,12 @@ namespace UnityEngine
             return null;
         }
 
+        // Newest root objects first: a copy just dealt or taken out of a hierarchy is found before older namesakes.
         public static GameObject Find(string nombre)
         {
-            foreach (var g in Motor.Todos())
+            var todos = new List<GameObject>();
+            for (int i = Motor.raices.Count - 1; i >= 0; i--) todos.AddRange(Motor.Bajo(Motor.raices[i]));
+            foreach (var g in todos)
                 if (g.name == nombre && g.activeInHierarchy) return g;
             return null;
         }
