@@ -152,13 +152,21 @@ public static class Mandos
 
     static readonly FieldInfo componentes = typeof(GameObject).GetField("componentes", BindingFlags.Instance | BindingFlags.NonPublic);
 
-    // A button's or event trigger's listener: a public void method with no or one argument.
+    // A button's or event trigger's listener: a public void method with no or one argument. A button's
+    // further listeners follow after "+" (click A M1 + B M2): all run in the same frame.
     static void Pulsar(string[] p)
+    {
+        int mas = Array.IndexOf(p, "+", 1);
+        Escuchar(mas < 0 ? p : p[..mas]);
+        if (mas < 0) Paso(); else Pulsar(p[mas..]);
+    }
+
+    static void Escuchar(string[] p)
     {
         var (g, resto) = Resolver(p, 1, _ => true);
         if (resto.Length == 0) throw new ArgumentException("click needs a method");
         string metodo = resto[0], arg = resto.Length > 1 ? string.Join(" ", resto[1..]) : null;
-        if (metodo == "SetActive") { g.SetActive(bool.Parse(arg)); Paso(); return; }
+        if (metodo == "SetActive") { g.SetActive(bool.Parse(arg)); return; }
         foreach (var c in ((List<Component>)componentes.GetValue(g)).OfType<MonoBehaviour>().ToList())
         {
             var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
@@ -166,7 +174,6 @@ public static class Mandos
             if (m == null) continue;
             var args = arg == null ? new object[0] : new[] { Convert.ChangeType(arg, m.GetParameters()[0].ParameterType, ci) };
             Motor.Llamar(c, metodo, args);
-            Paso();
             return;
         }
         throw new ArgumentException("no listener " + metodo + " on " + Camino(g.transform));

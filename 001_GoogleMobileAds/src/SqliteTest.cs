@@ -458,7 +458,7 @@ public class SqliteTest : MonoBehaviour
                 PonerBotonesLista(reader);
             }
 
-            StartCoroutine(PonerRanking(reader[0].ToString()));
+            StartCoroutine(PonerRanking(string.Empty));
         }
         CerrarDb();
     }
