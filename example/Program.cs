@@ -185,6 +185,9 @@ public static class Mandos
         {
             Collider a = Col(string.Join(" ", p[1..k])), b = Col(string.Join(" ", p[k..]));
             if (a == null || b == null) continue;
+            // A 3D menu item meets the camera because the hand turned its wheel: item N goes where posi0 rests.
+            if (p[0] == "trigger" && a.tag.StartsWith("menu") && a.name.StartsWith("posi"))
+                a.transform.parent.localEulerAngles = new Vector3(0, 0, -360f * int.Parse(a.name[4..], ci) / a.transform.parent.childCount);
             Motor.Trigger(a, b, p[0] == "trigger");
             Paso();
             return;
@@ -316,7 +319,8 @@ public static class Mandos
             is Transform t && t.GetComponent<Renderer>().sharedMaterial.color == Color.white);
         o.WriteLine("menu: balls=" + Blancos("menuBolas", "bola") + " pins=" + Blancos("menuBolos", "boliche")
             + " ball=" + st.matBola.mainTexture?.name + " pin=" + st.matBolo.mainTexture?.name
-            + " background=" + st.matFondo.mainTexture?.name + " offset=" + F(st.matFondo.mainTextureOffset.y));
+            + " background=" + st.matFondo.mainTexture?.name + " offset=" + F(st.matFondo.mainTextureOffset.y)
+            + " wheels=" + string.Join(",", new[] { "menuBolas", "menuBolos", "menuFondos" }.Select(r => st.transform.Find("fondoMenuPadre/" + r).localEulerAngles.z.ToString("0", ci))));
         o.WriteLine("options: audio=" + F(PlayerPrefs.GetFloat("SaveAudio")) + " music=" + F(PlayerPrefs.GetFloat("SaveMusica"))
             + " fx=" + F(PlayerPrefs.GetFloat("SaveFx")) + " listener=" + F(AudioListener.volume) + " musicVolume=" + F(st.GetComponent<AudioSource>().volume)
             + " shadows=" + Comp<Light>("Directional Light").shadows);
