@@ -39,7 +39,7 @@ public class MenuOpciones : MonoBehaviour
 
         print("audAudio: " + aud);
 
-        aud *= 10;
+        aud = (int)(aud * 10 + 0.5f);
 
         for (int i = 0; i < aud; i++)
         {
@@ -49,7 +49,7 @@ public class MenuOpciones : MonoBehaviour
 
         float mus = PlayerPrefs.GetFloat("SaveMusica");
 
-        mus *= 10;
+        mus = (int)(mus * 10 + 0.5f);
 
         for (int i = 0; i < mus; i++)
         {
@@ -60,7 +60,7 @@ public class MenuOpciones : MonoBehaviour
 
         float fx = PlayerPrefs.GetFloat("SaveFx");
 
-        fx *= 10;
+        fx = (int)(fx * 10 + 0.5f);
 
         for (int i = 0; i < fx; i++)
         {

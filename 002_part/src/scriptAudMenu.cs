@@ -29,19 +29,19 @@ public class scriptAudMenu : MonoBehaviour
                 transform.parent.parent.Find("texAudio").gameObject.SetActive(true);
                 // A saved level of 0.0 to 1.0 maps to indexes 0 to 10, e.g. 0.7 gives index 7;
                 // texVolumen therefore needs at least 11 entries.
-                transform.parent.parent.Find("texAudio").GetComponent<TextMesh>().text = texVolumen[(int)(PlayerPrefs.GetFloat("SaveAudio") * 10)];
+                transform.parent.parent.Find("texAudio").GetComponent<TextMesh>().text = texVolumen[(int)(PlayerPrefs.GetFloat("SaveAudio") * 10 + 0.5f)];
             }
 
             if (transform.name == "btn2DerMusic")
             {
                 transform.parent.parent.Find("texMusic").gameObject.SetActive(true);
-                transform.parent.parent.Find("texMusic").GetComponent<TextMesh>().text = texVolumen[(int)(PlayerPrefs.GetFloat("SaveMusica") * 10)];
+                transform.parent.parent.Find("texMusic").GetComponent<TextMesh>().text = texVolumen[(int)(PlayerPrefs.GetFloat("SaveMusica") * 10 + 0.5f)];
             }
 
             if (transform.name == "btn1DerFx")
             {
                 transform.parent.parent.Find("texFx").gameObject.SetActive(true);
-                transform.parent.parent.Find("texFx").GetComponent<TextMesh>().text = texVolumen[(int)(PlayerPrefs.GetFloat("SaveFx") * 10)];
+                transform.parent.parent.Find("texFx").GetComponent<TextMesh>().text = texVolumen[(int)(PlayerPrefs.GetFloat("SaveFx") * 10 + 0.5f)];
             }
         }
     }
