@@ -1773,7 +1773,7 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
 		if(scrToque.lenguaje == "Spanish"){marcadorMejorEs.gameObject.SetActive(true);}else{marcadorMejorIn.gameObject.SetActive(true);}
 
 		PlayerPrefs.SetInt ("GuardaTotalPuntoActual", totalPuntos);
-		PlayerPrefs.SetString("SaveNombreA", texNombre.text);
+		PlayerPrefs.SetString("SaveNombreActual", texNombre.text);
         texNombreEs.text = texNombre.text;
         texNombreIn.text = texNombre.text;
 
@@ -1791,6 +1791,8 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
             if (protejerActual == 0) { PlayerPrefs.SetString("GuardaResultadoActual" + i, araTexMarcador[i].text); }
             
             araTexMarcador[i].text = PlayerPrefs.GetString("SaveAraTexMarcadorU" + i);
+            marcadorMejorEs.Find("" + araTexMarcador[i].name).GetComponent<Text>().text = araTexMarcador[i].text;
+            marcadorMejorIn.Find("" + araTexMarcador[i].name).GetComponent<Text>().text = araTexMarcador[i].text;
 			if (araTexMarcador [i].text == "-" || araTexMarcador [i].text == "/" || araTexMarcador [i].text == "X") {araTexMarcador [i].color = Color.red;
 				marcadorMejorEs.Find ("" + araTexMarcador [i].name).GetComponent<Text> ().color = araTexMarcador [i].color;
 				marcadorMejorIn.Find ("" + araTexMarcador [i].name).GetComponent<Text> ().color = araTexMarcador [i].color;
@@ -1826,6 +1828,7 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
 	public void MejorPartida()
 	{
 		if(scrToque.lenguaje == "Spanish"){marcadorMejorEs.gameObject.SetActive(true);}else{marcadorMejorIn.gameObject.SetActive(true);}
+		scrToque.verPartidas = 1;
 		PlayerPrefs.SetString("SaveNombreActual", texNombre.text);
 		PlayerPrefs.SetInt ("GuardaTotalPuntoActual", totalPuntos);
 
@@ -1880,6 +1883,7 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
 		texTotalPuntos.text = string.Empty + PlayerPrefs.GetInt ("GuardaTotalPuntoActual");
 		for (int i = 0; i < 22; i++) {
 			araTexMarcador [i].text = PlayerPrefs.GetString ("GuardaResultadoActual" + i);
+			araTexMarcador [i].color = coloTexto;
 			if (araTexMarcador [i].text == "-" || araTexMarcador [i].text == "/" || araTexMarcador [i].text == "X") { araTexMarcador [i].color = Color.red;}
 
 			if (i < 10) {
