@@ -77,11 +77,6 @@ namespace UnityEngine
             tiempo += paso;
             Time.deltaTime = paso;
             Time.time = (float)tiempo;
-            var camara = Camera.main;
-            foreach (var t in toques.ToArray())
-                if (t.phase == TouchPhase.Began && camara != null && Physics.Raycast(camara.ScreenPointToRay(t.position), out RaycastHit hit, float.MaxValue))
-                    Enviar(hit.collider.gameObject, "OnMouseDown");
-
             var activos = new List<MonoBehaviour>();
             foreach (var g in Todos())
                 if (g.activeInHierarchy)
@@ -89,6 +84,11 @@ namespace UnityEngine
                         if (c is MonoBehaviour m) activos.Add(m);
             foreach (var m in activos)
                 if (m.enabled && !m.iniciado && Vivo(m)) { m.iniciado = true; Llamar(m, "Start"); }
+
+            var camara = Camera.main;
+            foreach (var t in toques.ToArray())
+                if (t.phase == TouchPhase.Began && camara != null && Physics.Raycast(camara.ScreenPointToRay(t.position), out RaycastHit hit, float.MaxValue))
+                    Enviar(hit.collider.gameObject, "OnMouseDown");
             foreach (var m in activos)
                 if (m.enabled && m.iniciado && Vivo(m)) Llamar(m, "Update");
 
