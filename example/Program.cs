@@ -133,18 +133,19 @@ public static class Mandos
         Motor.toques.Clear();
     }
 
+    // swipe NAME DX [FINGERS [DY]]: the finger(s) move DX, DY pixels a frame for 10 frames.
     static void Deslizar(string[] p)
     {
         var (g, resto) = Resolver(p, 1, Tocable);
-        float dx = Num(resto[0]);
+        var d = new Vector2(Num(resto[0]), resto.Length > 2 ? Num(resto[2]) : 0);
         int n = resto.Length > 1 ? int.Parse(resto[1], ci) : 1;
         var s = Pantalla(g, 0);
         var pos = Enumerable.Range(0, n).Select(i => s + new Vector2(0, 20 * i)).ToArray();
         Dedos(pos, TouchPhase.Began, Vector2.zero); Paso();
         for (int k = 0; k < 10; k++)
         {
-            for (int i = 0; i < n; i++) pos[i] += new Vector2(dx, 0);
-            Dedos(pos, TouchPhase.Moved, new Vector2(dx, 0)); Paso();
+            for (int i = 0; i < n; i++) pos[i] += d;
+            Dedos(pos, TouchPhase.Moved, d); Paso();
         }
         Dedos(pos, TouchPhase.Ended, Vector2.zero); Paso();
         Motor.toques.Clear();
