@@ -12,6 +12,7 @@ public class scriptBolos : MonoBehaviour
     public virtual void Start () {
         numeroToques = 0;
         scrCuentaBolos = GameObject.Find("cuentaBolos");
+        GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("SaveFx");
     }
 	
 	// Update is called once per frame

@@ -12,6 +12,7 @@ public class scriptGlobo : MonoBehaviour {
 		// Delay before the prize jingle. Only instance names ending in "(Clone)" match, so a
 		// balloon placed directly in the scene stays silent.
 		yield return new WaitForSeconds (4.388f);
+		transform.Find ("globoBaja" + transform.name [5]).GetComponent<AudioSource> ().volume = PlayerPrefs.GetFloat ("SaveFx");
 		
 	
 		if (transform.name == "globo4(Clone)") {
