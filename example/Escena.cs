@@ -79,12 +79,12 @@ public static class Escena
         var premios = new GameObject[4];
         for (int i = 1; i <= 4; i++)
         {
-            var g = Obj("globo" + i, null, 0, 2.5f, 2);
+            var g = Obj("globo" + i, null, 2, 4.5f, 2);
             g.AddComponent<MeshRenderer>(); g.AddComponent<Rigidbody>();
             Caja(g, 1, 1.2f, 1, false); Audio(g, "pop", 1.2f);
             g.AddComponent<scriptGlobo>().audPremios = Clips("premio", 4);
             Audio(Obj("globoBaja" + i, g.transform), "globoBaja");
-            var part = Obj("particulas", g.transform); part.SetActive(false); Audio(part, "particulas");
+            var part = Obj("particulas", g.transform); part.SetActive(false); Audio(part, "particulas").playOnAwake = true;
             Obj("desbloqueo", g.transform).SetActive(false);
             Motor.Prefab(g);
             premios[i - 1] = g;
@@ -119,7 +119,7 @@ public static class Escena
         Pad("anguloF", ct, 0, -1.56f, 3, 1.5f, 0.18f);
         Pad("soltarF", ct, -0.66f, -0.9f, 3, 0.3f, 0.18f);
         var gameOver = Pad("texGameOver", ct, 0, 0.6f, 3, 1.2f, 0.3f);
-        gameOver.AddComponent<TextMesh>().text = "GAME OVER"; Audio(gameOver, "gameOver"); gameOver.SetActive(false);
+        gameOver.AddComponent<TextMesh>().text = "GAME OVER"; Audio(gameOver, "gameOver").playOnAwake = true; gameOver.SetActive(false);
 
         var menu = Obj("fondoMenuPadre", ct, 0, 0, 6); Audio(menu, "menu"); menu.SetActive(false);
         Obj("menuBolo", menu.transform); Obj("boloMuestra", menu.transform); Obj("bolaMuestra", menu.transform);

@@ -273,6 +273,7 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public float volume = 1f;
+        public bool playOnAwake;
         public bool isPlaying { get; private set; }
 
         public void Play()

@@ -53,6 +53,14 @@ namespace UnityEngine
             return lista;
         }
 
+        // An object that becomes active plays its sources marked playOnAwake.
+        internal static void Despertar(GameObject g)
+        {
+            if (!EnEscena(g)) return;
+            foreach (var h in Bajo(g))
+                if (h.activeInHierarchy && h.GetComponent<AudioSource>() is AudioSource a && a.playOnAwake && a.enabled) a.Play();
+        }
+
         internal static List<GameObject> Bajo(GameObject raiz)
         {
             var lista = new List<GameObject>();

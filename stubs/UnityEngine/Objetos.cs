@@ -56,7 +56,12 @@ namespace UnityEngine
         public GameObject gameObject => this;
         public bool activeSelf => activo;
         public bool activeInHierarchy => activo && (_transform.parent is null || _transform.parent.gameObject.activeInHierarchy);
-        public void SetActive(bool valor) => activo = valor;
+        public void SetActive(bool valor)
+        {
+            bool antes = activeInHierarchy;
+            activo = valor;
+            if (!antes && activeInHierarchy) Motor.Despertar(this);
+        }
         public bool CompareTag(string t) => tag == t;
 
         public T AddComponent<T>() where T : Component, new()
