@@ -126,8 +126,6 @@ namespace UnityEngine
         public static int GetInt(string clave) => Valores().TryGetValue(clave, out var v) && v is int i ? i : 0;
         public static float GetFloat(string clave) => Valores().TryGetValue(clave, out var v) && v is float f ? f : 0f;
         public static string GetString(string clave) => Valores().TryGetValue(clave, out var v) && v is string s ? s : string.Empty;
-        public static bool HasKey(string clave) => Valores().ContainsKey(clave);
-        public static void Save() { }
     }
 
     public struct Ray

@@ -74,12 +74,6 @@ namespace UnityEngine
             foreach (var h in t.hijos.ToArray()) Recorrer(h, lista);
         }
 
-        public static void Esperar(float segundos)
-        {
-            double fin = tiempo + segundos - 1e-6;
-            do Frame(); while (tiempo < fin);
-        }
-
         public static void Frame()
         {
             tiempo += paso;
@@ -104,8 +98,7 @@ namespace UnityEngine
             {
                 if (!rutinas.Contains(r)) continue;
                 if (!Vivo(r.duenio)) { rutinas.Remove(r); continue; }
-                if (tiempo + 1e-6 >= r.hasta && r.esperando == null) Avanzar(r);
-                else if (r.esperando != null && r.esperando.terminada) { r.esperando = null; Avanzar(r); }
+                if (tiempo + 1e-6 >= r.hasta) Avanzar(r);
             }
 
             foreach (var o in porDestruir.ToArray()) Quitar(o);
@@ -175,7 +168,6 @@ namespace UnityEngine
             public MonoBehaviour duenio;
             public readonly Stack<IEnumerator> pila = new Stack<IEnumerator>();
             public double hasta;
-            public Coroutine esperando;
             public readonly Coroutine coroutine = new Coroutine();
         }
 
@@ -200,7 +192,6 @@ namespace UnityEngine
                 object actual = r.pila.Peek().Current;
                 if (actual is IEnumerator anidado) { r.pila.Push(anidado); continue; }
                 r.hasta = actual is WaitForSeconds w ? tiempo + w.segundos : tiempo + paso / 2;
-                if (actual is Coroutine c && !c.terminada) r.esperando = c;
                 return;
             }
             r.coroutine.terminada = true;

@@ -62,7 +62,6 @@ namespace UnityEngine
             activo = valor;
             if (!antes && activeInHierarchy) Motor.Despertar(this);
         }
-        public bool CompareTag(string t) => tag == t;
 
         public T AddComponent<T>() where T : Component, new()
         {
@@ -113,13 +112,11 @@ namespace UnityEngine
         public override string name { get => gameObject.name; set => gameObject.name = value; }
         public string tag { get => gameObject.tag; set => gameObject.tag = value; }
         public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
-        public bool CompareTag(string t) => gameObject.tag == t;
     }
 
     public class Behaviour : Component
     {
         public bool enabled = true;
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
@@ -127,7 +124,6 @@ namespace UnityEngine
         internal bool iniciado;
 
         public Coroutine StartCoroutine(IEnumerator rutina) => Motor.Iniciar(this, rutina);
-        public void StopAllCoroutines() => Motor.rutinas.RemoveAll(r => r.duenio == this);
         public static void print(object mensaje) => Debug.Log(mensaje);
     }
 
@@ -209,8 +205,6 @@ namespace UnityEngine
             set => rotation = Quaternion.Euler(value);
         }
 
-        public Vector3 forward => rotation * Vector3.forward;
-
         public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
         public Vector3 InverseTransformPoint(Vector3 p)
         {
@@ -226,7 +220,6 @@ namespace UnityEngine
     public class RectTransform : Transform
     {
         public Vector2 anchoredPosition;
-        public Vector2 sizeDelta;
     }
 
     public class YieldInstruction { }
