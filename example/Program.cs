@@ -151,8 +151,6 @@ public static class Mandos
         Motor.toques.Clear();
     }
 
-    static readonly FieldInfo componentes = typeof(GameObject).GetField("componentes", BindingFlags.Instance | BindingFlags.NonPublic);
-
     // A button's or event trigger's listener: a public void method with no or one argument. A button's
     // further listeners follow after "+" (click A M1 + B M2): all run in the same frame.
     static void Pulsar(string[] p)
@@ -168,7 +166,7 @@ public static class Mandos
         if (resto.Length == 0) throw new ArgumentException("click needs a method");
         string metodo = resto[0], arg = resto.Length > 1 ? string.Join(" ", resto[1..]) : null;
         if (metodo == "SetActive") { g.SetActive(bool.Parse(arg)); return; }
-        foreach (var c in ((List<Component>)componentes.GetValue(g)).OfType<MonoBehaviour>().ToList())
+        foreach (var c in g.GetComponents<MonoBehaviour>())
         {
             var m = c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
                 .FirstOrDefault(x => x.Name == metodo && x.ReturnType == typeof(void) && x.GetParameters().Length == (arg == null ? 0 : 1));

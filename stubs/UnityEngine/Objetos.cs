@@ -86,6 +86,14 @@ namespace UnityEngine
             return null;
         }
 
+        public T[] GetComponents<T>() where T : class
+        {
+            var lista = new List<T>();
+            foreach (var c in componentes)
+                if (c is T t && !c.destruido) lista.Add(t);
+            return lista.ToArray();
+        }
+
         // Newest root objects first: a copy just dealt or taken out of a hierarchy is found before older namesakes.
         public static GameObject Find(string nombre)
         {
