@@ -147,9 +147,13 @@ namespace UnityEngine
                 if (c is MonoBehaviour m && !m.destruido) Llamar(m, metodo, args);
         }
 
+        // Only enabled colliders on active objects get contact messages.
+        static bool Tocan(Collider a, Collider b) =>
+            a.enabled && b.enabled && a.gameObject.activeInHierarchy && b.gameObject.activeInHierarchy;
+
         public static void Trigger(Collider a, Collider b, bool entra)
         {
-            if (!a.enabled || !b.enabled || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) return;
+            if (!Tocan(a, b)) return;
             string metodo = entra ? "OnTriggerEnter" : "OnTriggerExit";
             Enviar(a.gameObject, metodo, b);
             Enviar(b.gameObject, metodo, a);
@@ -157,7 +161,7 @@ namespace UnityEngine
 
         public static void Colision(Collider a, Collider b, bool entra)
         {
-            if (!a.enabled || !b.enabled || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy) return;
+            if (!Tocan(a, b)) return;
             string metodo = entra ? "OnCollisionEnter" : "OnCollisionExit";
             Enviar(a.gameObject, metodo, new Collision(b));
             Enviar(b.gameObject, metodo, new Collision(a));
