@@ -129,6 +129,8 @@ public class MenusTests
     [Theory]
     [InlineData(new[] { 3 }, new[] { 7, 5, 2 }, 7, "bolo4 bolo5 bolo6 bolo7 bolo8 bolo9 bolo10")]
     [InlineData(new[] { 3, 7 }, new[] { 5, 2 }, 10, "bolo1 bolo2 bolo3 bolo4 bolo5 bolo6 bolo7 bolo8 bolo9 bolo10")]
+    [InlineData(new[] { 7, 2, 10, 6, 4, 3, 4, 10, 10 }, new[] { 5 }, 10, "bolo1 bolo2 bolo3 bolo4 bolo5 bolo6 bolo7 bolo8 bolo9 bolo10")]
+    [InlineData(new[] { 10, 10, 10, 10, 10, 10, 10, 10, 10, 10, 10 }, new[] { 5 }, 10, "bolo1 bolo2 bolo3 bolo4 bolo5 bolo6 bolo7 bolo8 bolo9 bolo10")]
     public void Guardar_y_continuar_sigue_la_partida_como_sin_parar(int[] antes, int[] despues, int enPie, string bolos)
     {
         Juego.Iniciar();
@@ -147,6 +149,21 @@ public class MenusTests
         s = Correr(Tiros(despues), new[] { "show" });
         foreach (var linea in new[] { "boxes", "frames", "total" }) Assert.Equal(Juego.Linea(seguida, linea), Juego.Linea(s, linea));
         Juego.SinErrores();
+
+        // The resume is taken once: the next launch starts anew.
+        Juego.Iniciar(carpeta: Juego.Carpeta);
+        Assert.Equal("1", Juego.Valor(Juego.Correr("show"), "game", "tutorial"));
+    }
+
+    // With no saved game and no stored card shown, Continuar goes on with the game in play.
+    [Fact]
+    public void Continuar_sin_partida_guardada_sigue_la_partida_en_curso()
+    {
+        Juego.Iniciar();
+        string s = Correr(Partida, Tiros(7, 2, 10), new[] { "click Main Camera Btn2Ms", "wait 1", "click Main Camera Continuar", "wait 1", "show" });
+        Assert.StartsWith("7 2 | . X* |", Juego.Linea(s, "boxes"));
+        Assert.Equal("19", Juego.Linea(s, "total"));
+        Juego.SinErrores();
     }
 
     [Theory]
@@ -157,7 +174,7 @@ public class MenusTests
     {
         Juego.Iniciar(idioma);
         string s = Correr(Acabada, new[] { "type CanvasMarcador/teclado ANA", "click CanvasMarcador/teclado TecladoIntro" },
-            Tiros(7), new[] { "click Main Camera Btn2Ms", "wait 1", ver, "show" });
+            new[] { "touch efecto", "touch direccion", "roll gutter", "click Main Camera Btn2Ms", "wait 1", ver, "show" });
         Assert.StartsWith("4 -* | 4 4 |", Juego.Linea(s, "boxes"));
         Assert.Equal("76", Juego.Linea(s, "total"));
         Assert.Equal("1", Juego.Valor(s, "active", panel));
@@ -166,8 +183,8 @@ public class MenusTests
 
         s = Correr(new[] { "click Main Camera " + salir, "wait 1" }, Tiros(2), new[] { "show" });
         Assert.Equal("ANA", Juego.Linea(s, "name"));
-        Assert.StartsWith("7 2 | . . |", Juego.Linea(s, "boxes"));
-        Assert.Equal("9", Juego.Linea(s, "total"));
+        Assert.StartsWith("-* 2 | . . |", Juego.Linea(s, "boxes"));
+        Assert.Equal("2", Juego.Linea(s, "total"));
         Assert.Equal("0", Juego.Valor(s, "active", panel));
         Juego.SinErrores();
     }

@@ -1696,6 +1696,8 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
     //Continuar a partida guardada
     public IEnumerator Continuar()
     {
+        // Both Start methods have read the resume flag, so the next launch starts anew.
+        PlayerPrefs.SetInt("SaveContinuar", 0);
         texNombre.text = PlayerPrefs.GetString("SaveNombreA");
         texNombreEs.text = texNombre.text;
         texNombreIn.text = texNombre.text;
@@ -1714,6 +1716,8 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
 		if (bolosTotal == 10) { bolosTotal = 0; }
 
         if (PlayerPrefs.GetInt("SaveModoFacilOn") == 1) { scrToque.ModoFacil(); }
+        // A filled box 20 means the first tenth-frame bonus roll is done.
+        if (PlayerPrefs.GetString("SaveAraTexMarcadorA20") != string.Empty) { finTiradas = 1; }
 
         for (int i = 0; i < 22; i++)
         {
@@ -1721,7 +1725,7 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
             if (araTexMarcador[i].text == "-" || araTexMarcador[i].text == "/" || araTexMarcador[i].text == "X") { araTexMarcador[i].color = Color.red; }
             if (i < 10)
             {
-                araTexPuntos[i].text = string.Empty + PlayerPrefs.GetInt("SaveAraPuntosA" + i);
+                araTexPuntos[i].text = PlayerPrefs.GetString("SaveAraTexPuntosA" + i);
                 medioPleno[i] = PlayerPrefs.GetInt("SaveMedioPlenoA" + i);
                 if (PlayerPrefs.GetInt("SaveAraPuntosA" + i) == 0) { araTexPuntos[i].text = string.Empty; }
 				string nombreBolo = null;
@@ -1791,6 +1795,7 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
             if (protejerActual == 0) { PlayerPrefs.SetString("GuardaResultadoActual" + i, araTexMarcador[i].text); }
             
             araTexMarcador[i].text = PlayerPrefs.GetString("SaveAraTexMarcadorU" + i);
+            araTexMarcador[i].color = coloTexto;
             marcadorMejorEs.Find("" + araTexMarcador[i].name).GetComponent<Text>().text = araTexMarcador[i].text;
             marcadorMejorIn.Find("" + araTexMarcador[i].name).GetComponent<Text>().text = araTexMarcador[i].text;
 			if (araTexMarcador [i].text == "-" || araTexMarcador [i].text == "/" || araTexMarcador [i].text == "X") {araTexMarcador [i].color = Color.red;
@@ -1844,6 +1849,7 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
 			if (protejerActual == 0) { PlayerPrefs.SetString("GuardaResultadoActual" + i, araTexMarcador[i].text); }
 
 			araTexMarcador[i].text = PlayerPrefs.GetString("SaveAraTexMarcadorM" + i);
+			araTexMarcador[i].color = coloTexto;
 			marcadorMejorEs.Find("" + araTexMarcador[i].name).GetComponent<Text>().text = araTexMarcador[i].text;
 			marcadorMejorIn.Find("" + araTexMarcador[i].name).GetComponent<Text>().text = araTexMarcador[i].text;
 			if (araTexMarcador [i].text == "-" || araTexMarcador [i].text == "/" || araTexMarcador [i].text == "X") {araTexMarcador [i].color = Color.red;

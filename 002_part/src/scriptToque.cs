@@ -1163,13 +1163,13 @@ public class scriptToque : MonoBehaviour
 		botonOn = 0;
 
 		// A saved score with no game list open reloads the scene to resume. Otherwise the current
-		// game continues in place.
+		// game continues in place, put back from the stored card when one is shown.
 		if(verPartidas == 0 && PlayerPrefs.GetInt("SaveTotalPuntosA")>0)
 		{
 			StartCoroutine(ContinuarRetardo());
 		}else{
 			if(modoFacilOn == 1)canvasMenus.Find("PanelModoFacil").gameObject.SetActive(true);
-			scrCuentaBola.ContinuarPartidaActual();
+			if(verPartidas ==1)scrCuentaBola.ContinuarPartidaActual();
 			verPartidas =0;
 		}
 		
