@@ -91,6 +91,7 @@ public class UsuPass : MonoBehaviour
                 PlayerPrefs.SetString("SaveUsuario", teclaUsua.text);
                 PlayerPrefs.SetString("SavePass", teclaPas.text);
                 PlayerPrefs.SetInt("InsertarInicio", 4);
+                PlayerPrefs.SetInt("LeerDbOn", 1);
                 StartCoroutine(RetardoPanel());
                 }
                 
