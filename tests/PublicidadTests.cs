@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Reflection;
+using GoogleMobileAds.Api;
 using UnityEngine;
 using Xunit;
 
@@ -23,7 +25,13 @@ public class PublicidadTests
         Juego.Correr("touch texGameOver", "wait 2.1");
         Assert.Equal(2, PlayerPrefs.GetInt("SaveIntertetial"));
 
-        Juego.Correr("wait 10", "touch efecto", "touch direccion");
+        // An ad SDK reports the ad closed later: with that report held back, one show still ends the request.
+        Juego.Correr("wait 10");
+        var anuncio = typeof(PublicidadIntersticial).GetField("intersticial", BindingFlags.NonPublic | BindingFlags.Instance)
+            .GetValue(GameObject.Find("Publicidad").GetComponent<PublicidadIntersticial>());
+        typeof(InterstitialAd).GetField("OnAdClosed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(anuncio, null);
+
+        Juego.Correr("touch efecto", "touch direccion");
         Assert.Equal(0, PlayerPrefs.GetInt("SaveIntertetial"));
         Juego.SinErrores();
     }

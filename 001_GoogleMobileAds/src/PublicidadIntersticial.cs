@@ -22,6 +22,7 @@ public class PublicidadIntersticial : MonoBehaviour
         else if (PlayerPrefs.GetInt("SaveIntertetial") == 3 && intersticial != null)
         {
             intersticial.Show();
+            PlayerPrefs.SetInt("SaveIntertetial", 0);
         }
     }
 
@@ -33,7 +34,6 @@ public class PublicidadIntersticial : MonoBehaviour
 
     void AnuncioCerrado(object sender, EventArgs args)
     {
-        PlayerPrefs.SetInt("SaveIntertetial", 0);
         intersticial.Destroy();
         intersticial = null;
     }
