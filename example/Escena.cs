@@ -84,7 +84,7 @@ public static class Escena
             Caja(g, 1, 1.2f, 1, false); Audio(g, "pop", 1.2f);
             g.AddComponent<scriptGlobo>().audPremios = Clips("premio", 4);
             Audio(Obj("globoBaja" + i, g.transform), "globoBaja");
-            var part = Obj("particulas", g.transform); part.SetActive(false); Audio(part, "particulas").playOnAwake = true;
+            var part = Obj("particulas", g.transform); part.SetActive(false); Audio(part, "particulas");
             Obj("desbloqueo", g.transform).SetActive(false);
             Motor.Prefab(g);
             premios[i - 1] = g;

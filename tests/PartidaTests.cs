@@ -156,6 +156,7 @@ public class PartidaTests
         Assert.Equal("1", Juego.Valor(s, "active", "texGameOver"));
         Assert.Contains("sound: globo1(Clone): pop (0.5)", s);
         Assert.Contains("sound: globoBaja1: premio0 (0.5)", s);
+        Assert.DoesNotContain("particulas (1)", s);
 
         // Siguiente sets GuardarPartidaDB 2; SqliteTest takes it and reads the scores ("Correcto").
         s = Juego.Correr("touch texGameOver", "wait 0.5", "show");
