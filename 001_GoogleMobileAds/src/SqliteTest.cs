@@ -146,6 +146,8 @@ public class SqliteTest : MonoBehaviour
 
             }
         }
+        // An empty local table leaves this step too: the account goes up with an empty game.
+        PlayerPrefs.SetInt("InsertarInicio", 3);
 
         //cerramos sqlite local
         CerrarDb1();
@@ -166,7 +168,7 @@ public class SqliteTest : MonoBehaviour
             List<object> valores = new List<object>();
             for (int i = 0; i < 34; i++)
             {
-                valores.Add(arrData[i]);
+                valores.Add(i < arrData.Count ? arrData[i] : string.Empty);
             }
             valores.Add(region);
             valores.Add(device);
@@ -250,7 +252,7 @@ public class SqliteTest : MonoBehaviour
         {
             comando = conexion.CreateCommand();
             comando.CommandText =
-                "CREATE TABLE IF NOT EXISTS PartidasDB (PlayerId INT NOT NULL PRIMARY KEY AUTO_INCREMENT UNIQUE, Name TEXT, PunTotal TEXT, CasA1 TEXT, CasA2 TEXT, CasB1 TEXT, CasB2 TEXT, CasC1 TEXT, CasC2 TEXT, CasD1 TEXT, CasD2 TEXT, CasE1 TEXT, CasE2 TEXT, CasF1 TEXT, CasF2 TEXT, CasG1 TEXT, CasG2 TEXT, CasH1 TEXT, CasH2 TEXT, CasI1 TEXT, CasI2 TEXT, CasJ1 TEXT, CasJ2 TEXT, CasJ3 TEXT, CasJ4 TEXT, Pun1 TEXT, Pun2 TEXT, Pun3 TEXT, Pun4 TEXT, Pun5 TEXT, Pun6 TEXT, Pun7 TEXT, Pun8 TEXT, Pun9 TEXT, Pun10 TEXT, Region TEXT, Device TEXT, Imei TEXT, Date TIMESTAMP DEFAULT CURRENT_TIMESTAMP )";
+                "CREATE TABLE IF NOT EXISTS DbJuego (PlayerId INT NOT NULL PRIMARY KEY AUTO_INCREMENT UNIQUE, Name TEXT, PunTotal TEXT, CasA1 TEXT, CasA2 TEXT, CasB1 TEXT, CasB2 TEXT, CasC1 TEXT, CasC2 TEXT, CasD1 TEXT, CasD2 TEXT, CasE1 TEXT, CasE2 TEXT, CasF1 TEXT, CasF2 TEXT, CasG1 TEXT, CasG2 TEXT, CasH1 TEXT, CasH2 TEXT, CasI1 TEXT, CasI2 TEXT, CasJ1 TEXT, CasJ2 TEXT, CasJ3 TEXT, CasJ4 TEXT, Pun1 TEXT, Pun2 TEXT, Pun3 TEXT, Pun4 TEXT, Pun5 TEXT, Pun6 TEXT, Pun7 TEXT, Pun8 TEXT, Pun9 TEXT, Pun10 TEXT, Region TEXT, Device TEXT, Usu TEXT, Pass TEXT, Bolas TEXT, Boliches TEXT, Date TIMESTAMP DEFAULT CURRENT_TIMESTAMP )";
             comando.ExecuteReader();
         }
 
@@ -574,28 +576,31 @@ public class SqliteTest : MonoBehaviour
 
         AbrirDb();
 
-        comando = conexion.CreateCommand();
-        comando.CommandText = "SELECT * FROM DbJuego ORDER BY PunTotal DESC";
-        MySqlDataReader reader = comando.ExecuteReader();
-        while (reader.Read())
+        if (conectarOn)
         {
-            idUltima++;
-
-            if (usu == reader[37].ToString() && pass == reader[38].ToString())
+            comando = conexion.CreateCommand();
+            comando.CommandText = "SELECT * FROM DbJuego ORDER BY PunTotal DESC";
+            MySqlDataReader reader = comando.ExecuteReader();
+            while (reader.Read())
             {
-                if (!guardarOn)
+                idUltima++;
+
+                if (usu == reader[37].ToString() && pass == reader[38].ToString())
                 {
-                    string puntosJugador = reader[2].ToString();
-                    if (puntosJugador.Length == 0)
+                    if (!guardarOn)
                     {
-                        puntosJugador = "0";
-                    }
-                    int puntos = int.Parse(puntosJugador);
-                    if (puntos < PlayerPrefs.GetInt("TotalPuntosDB"))
-                    {
-                        idUsuPass = reader[0].ToString();
-                        print("Usuario: " + reader[37].ToString());
-                        guardarOn = true;
+                        string puntosJugador = reader[2].ToString();
+                        if (puntosJugador.Length == 0)
+                        {
+                            puntosJugador = "0";
+                        }
+                        int puntos = int.Parse(puntosJugador);
+                        if (puntos < PlayerPrefs.GetInt("TotalPuntosDB"))
+                        {
+                            idUsuPass = reader[0].ToString();
+                            print("Usuario: " + reader[37].ToString());
+                            guardarOn = true;
+                        }
                     }
                 }
             }
