@@ -405,7 +405,8 @@ public class SqliteTest : MonoBehaviour
         {
             comando = conexion.CreateCommand();
 
-            comando.CommandText = "SELECT * FROM DbJuego";
+            comando.CommandText = "SELECT * FROM DbJuego WHERE Usu = @v0 OR Pass = @v1";
+            AgregarValores(comando, new object[] { usu, pass });
             MySqlDataReader reader = comando.ExecuteReader();
 
             while (reader.Read())
@@ -433,7 +434,8 @@ public class SqliteTest : MonoBehaviour
                 }
             }
             UsuPass up = GameObject.Find("CanvasMarcador").GetComponent<UsuPass>();
-            up.DetectaLoginMal(usuOk, passOk);
+            // For a known user only its own pass counts; another account's pass is still a wrong pass.
+            up.DetectaLoginMal(usuOk, usuOk ? cuentaOk : passOk);
         }
         CerrarDb();
 
@@ -708,7 +710,8 @@ public class SqliteTest : MonoBehaviour
             print("dentro");
             comando = conexion.CreateCommand();
 
-            comando.CommandText = "SELECT * FROM DbJuego";
+            comando.CommandText = "SELECT * FROM DbJuego WHERE Usu = @v0";
+            AgregarValores(comando, new object[] { usuario });
             MySqlDataReader reader = comando.ExecuteReader();
 
             while (reader.Read())
