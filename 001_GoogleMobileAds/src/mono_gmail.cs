@@ -8,16 +8,16 @@ public class mono_gmail : MonoBehaviour
 
     public void EnviarPass(string UsMail, string UsPass)
     {
-        SmtpClient clienteSmtp = new SmtpClient("smtp.live.com");
+        using SmtpClient clienteSmtp = new SmtpClient("smtp.live.com");
 
-        MailMessage Message = new MailMessage();
+        using MailMessage Message = new MailMessage();
 
 
         Message.From = new MailAddress("game-mailer@mail.example");
         Message.To.Add(UsMail);
         Message.Subject = "App AniBowlin";
         Message.IsBodyHtml = true; //to make message body as html  
-        string correoX = "Pass: " + UsPass;
+        string correoX = "Pass: " + WebUtility.HtmlEncode(UsPass);
         Message.Body = correoX;
         clienteSmtp.Port = 587;
         clienteSmtp.UseDefaultCredentials = false;
