@@ -1749,13 +1749,13 @@ if(marcador.GetChild(i).name != ("total")) { araTexMarcador[i].color = coloTexto
 						Destroy (losBolos.transform.GetChild (a).gameObject);
 
 						// After the last destroy, the kept pins are put back under the rack one
-						// per 0.02 seconds. They are looked up by name in the whole scene.
+						// per 0.02 seconds. They are looked up by name among the root objects, not their lights.
 						if(a == numeroBolos - 1)
 						{
 							for (int b = 0; b < 10; b++) 
 							{
 								if (PlayerPrefs.GetString ("SaveBolosA" + b) != string.Empty) {
-									GameObject boloHijo = GameObject.Find (PlayerPrefs.GetString ("SaveBolosA" + b));
+									GameObject boloHijo = GameObject.Find ("/" + PlayerPrefs.GetString ("SaveBolosA" + b));
 									boloHijo.transform.parent = losBolos.transform;
 								}
 								yield return new WaitForSeconds (0.02f);

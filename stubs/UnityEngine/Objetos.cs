@@ -94,13 +94,12 @@ namespace UnityEngine
             return lista.ToArray();
         }
 
-        // Newest root objects first: a copy just dealt or taken out of a hierarchy is found before older namesakes.
+        // In hierarchy order; a name after a leading '/' is looked up among the root objects only.
         public static GameObject Find(string nombre)
         {
-            var todos = new List<GameObject>();
-            for (int i = Motor.raices.Count - 1; i >= 0; i--) todos.AddRange(Motor.Bajo(Motor.raices[i]));
+            var todos = nombre.StartsWith("/") ? Motor.raices.ToArray() : Motor.Todos();
             foreach (var g in todos)
-                if (g.name == nombre && g.activeInHierarchy) return g;
+                if (g.name == nombre.TrimStart('/') && g.activeInHierarchy) return g;
             return null;
         }
 
