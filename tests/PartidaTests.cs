@@ -150,8 +150,10 @@ public class PartidaTests
         Assert.EndsWith("| . X* X+ 5+", Juego.Linea(s, "boxes"));
         Assert.Equal("globo1(Clone)", Juego.Linea(s, "balloons"));
         Assert.Equal("0", Juego.Valor(s, "active", "texGameOver"));
-        s = Juego.Correr("wait 5", "touch globo1(Clone)", "wait 2.1", "show");
+        // A second tap on the popped balloon gives nothing more.
+        s = Juego.Correr("wait 5", "touch globo1(Clone)", "touch globo1(Clone)", "wait 2.1", "show");
         Assert.Equal("2", Juego.Valor(s, "menu", "balls"));
+        Assert.Equal("1", Juego.Valor(s, "menu", "pins"));
         Assert.Equal("1", Juego.Valor(s, "prefs", "CambioPremio"));
         Assert.Equal("1", Juego.Valor(s, "active", "texGameOver"));
         Assert.Contains("sound: globo1(Clone): pop (0.5)", s);

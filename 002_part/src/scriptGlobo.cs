@@ -133,8 +133,9 @@ public class scriptGlobo : MonoBehaviour {
 	}
 
 	public void AudioGlobos () {
-		// Hides the balloon at once while its AudioSource keeps playing the pop.
+		// Hides the balloon at once, and takes no more taps, while its AudioSource keeps playing the pop.
 		GetComponent<Renderer> ().enabled = false;
+		GetComponent<Collider> ().enabled = false;
 		GetComponent<AudioSource> ().volume = PlayerPrefs.GetFloat ("SaveFx");
 		GetComponent<AudioSource> ().Play ();
 	}
