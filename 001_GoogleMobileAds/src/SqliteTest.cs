@@ -557,9 +557,9 @@ public class SqliteTest : MonoBehaviour
             temPrefab.transform.localScale = Vector3.one;
             temPrefab.transform.localPosition = Vector3.zero;
         }
-        for (int i = 0; i < rankin.Count + 1; i++)
+        for (int i = 0; i < rankin.Count; i++)
         {
-            GameObject item = GameObject.Find(i.ToString());
+            GameObject item = rankin[i];
             Destroy(item);
 
         }
@@ -759,9 +759,11 @@ public class SqliteTest : MonoBehaviour
 
     public void deleteAllData(string table_name)
     {
+        AbrirDb1();
         dbcmd = dbcon.CreateCommand();
         dbcmd.CommandText = "DROP TABLE IF EXISTS \"" + (table_name ?? string.Empty).Replace("\"", "\"\"") + "\"";
         dbcmd.ExecuteNonQuery();
+        CerrarDb1();
     }
 
     public void DestruirLista()

@@ -79,7 +79,7 @@ public class UsuPass : MonoBehaviour
     {
         SqliteTest player;
         player = GameObject.Find("RankingManager").GetComponent<SqliteTest>();
-        if (countPass>0)
+        if (countPass>0 && teclaUsua.text.Length > 0 && teclaPas.text.Length > 0)
         {
             countPass--;
             texCount.enabled = true;

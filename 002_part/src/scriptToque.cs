@@ -228,7 +228,7 @@ public class scriptToque : MonoBehaviour
 		// Resume path, taken after ContinuarRetardo has set SaveContinuar and reloaded the scene.
 		if(PlayerPrefs.GetInt("SaveContinuar")==1){
 			
-			if(PlayerPrefs.GetInt("SaveVallas")==1 && modoFacilOn == 1){
+			if(PlayerPrefs.GetInt("SaveVallas")==1 && PlayerPrefs.GetInt("SaveModoFacilOn") == 1){
 				canvasMenus.Find("PanelModoFacil").gameObject.SetActive(true);
 				animaAyudaPosi = -1.2f;
 				AudioFondo();
