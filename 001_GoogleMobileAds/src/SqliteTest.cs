@@ -127,7 +127,7 @@ public class SqliteTest : MonoBehaviour
         IDbCommand dbcmd = dbcon.CreateCommand();
         IDataReader reader;
         string q_createTable =
-            "SELECT * FROM DbJuego ORDER BY PunTotal DESC";
+            "SELECT * FROM DbJuego ORDER BY CAST(PunTotal AS INTEGER) DESC";
 
         dbcmd.CommandText = q_createTable;
         reader = dbcmd.ExecuteReader();
@@ -453,7 +453,7 @@ public class SqliteTest : MonoBehaviour
         if (conectarOn)
         {
             comando = conexion.CreateCommand();
-            comando.CommandText = "SELECT * FROM DbJuego ORDER BY PunTotal DESC";
+            comando.CommandText = "SELECT * FROM DbJuego ORDER BY CAST(PunTotal AS SIGNED) DESC";
             MySqlDataReader reader = comando.ExecuteReader();
 
 
